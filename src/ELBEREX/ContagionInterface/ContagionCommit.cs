@@ -1,9 +1,6 @@
 using System;
 using ELBEREX.EmrSysCom;
 using ELBEREX.EMREdit;
-using ELBEREX.EmrSysUserCtl;
-using ELBEREX.EmrSysCom.Dal;
-using DevExpress.XtraEditors;
 using ELBEREX.EmrSysDAL;
 using ELBEREX.EmrSysDAL.Dal;
 using System.IO;
