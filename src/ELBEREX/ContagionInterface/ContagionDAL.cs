@@ -3055,7 +3055,7 @@ namespace ELBEREX.ContagionInterface
                                                     }
                                                     break;
                                                 }
-                                            case "01感染症状":
+                                            case "02感染症状":
                                                 {
                                                     row["感染症状"] = item2["ELEM_TEXT"].ToString();
                                                     break;
@@ -3127,7 +3127,7 @@ namespace ELBEREX.ContagionInterface
                                                     }
                                                     break;
                                                 }
-                                            case "01感染症状":
+                                            case "03感染症状":
                                                 {
                                                     row["感染症状"] = item2["ELEM_TEXT"].ToString();
                                                     break;
@@ -3176,7 +3176,7 @@ namespace ELBEREX.ContagionInterface
                             }
                         case "12留置导尿管时间":
                             {
-                                if (item1["ELEM_TEXT"].ToString().Trim() != "　　年　月  日  时")
+                                if (item1["ELEM_TEXT"].ToString().Trim() != "年　月  日  时")
                                 {
                                     date = Convert.ToDateTime(item1["ELEM_TEXT"].ToString());
                                     row["插管日期"] = date.ToShortDateString();
@@ -3316,7 +3316,7 @@ namespace ELBEREX.ContagionInterface
                             }
                         case "21感染日期":
                             {
-                                if (item1["ELEM_TEXT"].ToString().Trim() != "    年  月  日")
+                                if (item1["ELEM_TEXT"].ToString().Trim() != "年  月  日")
                                 {
                                     date = Convert.ToDateTime(item1["ELEM_TEXT"].ToString());
                                     row["感染日期"] = date.ToShortDateString();

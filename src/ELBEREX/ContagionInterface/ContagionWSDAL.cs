@@ -8,8 +8,8 @@ namespace ELBEREX.ContagionInterface
 {
     /// <summary>
     /// Every member here is static, so one report's values live in shared objects for the whole
-    /// process. Fields that a later call does not overwrite keep the previous patient's values, and
-    /// two calls at once would write into the same objects.
+    /// process. getAllData starts each report on new detail and base objects; two calls at once
+    /// would still write into the same objects.
     /// </summary>
     public class ContagionWSDAL
     {
@@ -47,6 +47,8 @@ namespace ELBEREX.ContagionInterface
         public static bool getAllData(string patientID, int visitID, string fileName,string patientName)
         {
             bool blnIsOk = false;
+            pbase = new PbaseinfoType();
+            pdetail = new PdetailinfoType();
             string outFile = patientName;
             string strSQL = "";
             DataTable dtFH;
@@ -56,7 +58,7 @@ namespace ELBEREX.ContagionInterface
                 + visitID + "' and FILE_NAME='" + SqlText(fileName) + "'";
             m_AllData = DALUse.Query(strSQL).Tables[0];
             // When the file has no elements, nothing is read or coded. The XML is still written
-            // and sent with whatever the static objects already hold.
+            // and sent, with empty detail and base objects.
             if (m_AllData.Rows.Count > 0)
             {
                 //基础信息                    
@@ -98,8 +100,7 @@ namespace ELBEREX.ContagionInterface
                 //文件路径加文件名
                 path = path + "\\" + fileName1;
                 // The tree is linked here, just before serializing, so the fields set above are
-                // all in place. Linking again on each call is harmless because the objects are the
-                // same static instances.
+                // all in place, and the new objects of this call replace the previous ones.
                 pdetail.Pbaseinfo = pbase;
                 eventBody.Pdetailinfo = pdetail;
                 udpevent.eventBody = eventBody;
@@ -280,7 +281,7 @@ namespace ELBEREX.ContagionInterface
                             // When note1 already holds the address, the remark is prefixed. With
                             // remark "B" and address "A", the result is "B,A". Which text ends up
                             // in note1 depends on the order in which the query returns the rows.
-                            if (pdetail.note1 != "")
+                            if (!string.IsNullOrEmpty(pdetail.note1))
                             {
                                 pdetail.note1 = dr["ELEM_TEXT"].ToString() + "," + pdetail.note1;
                             }
@@ -311,13 +312,13 @@ namespace ELBEREX.ContagionInterface
                         break;
                     case "12发病日期":
                         // This compares against the blank date template of the form.
-                        if (dr["ELEM_TEXT"].ToString().Trim() != "    年  月  日")
+                        if (dr["ELEM_TEXT"].ToString().Trim() != "年  月  日")
                         {
                             pdetail.startDate = Convert.ToDateTime(dr["ELEM_TEXT"].ToString());
                         }
                         break;
                     case "13诊断日期":
-                        if (dr["ELEM_TEXT"].ToString().Trim() != "    年  月  日  时")
+                        if (dr["ELEM_TEXT"].ToString().Trim() != "年  月  日  时")
                         {
                             pdetail.diagnosedate = Convert.ToDateTime(dr["ELEM_TEXT"].ToString());
                         }
@@ -621,9 +622,8 @@ namespace ELBEREX.ContagionInterface
                     case "14其它感染途径":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "其它感染途径")
                         {
-                            // Free text for another route also writes infectroute, so whichever
-                            // route row comes last replaces the coded route.
-                            pdetail.infectroute = dr["ELEM_TEXT"].ToString().Trim();
+                            // Free text for another route has its own field, beside the coded route.
+                            pdetail.infecothers = dr["ELEM_TEXT"].ToString().Trim();
                         }
                         break;
                     case "15样本来源":

@@ -150,9 +150,7 @@ namespace ELBEREX.ContagionInterface
                             }
                             break;
                         case "45标本1":
-                            // Unlike the other checks, this one fires when the field still equals
-                            // 标本, its placeholder text.
-                            if (dr["ELEM_TEXT"].ToString() == "标本")
+                            if (dr["ELEM_TEXT"].ToString() != "标本")
                             {
                                 ContagionDal.setAllDataTable("8", Data);
                             }
@@ -198,9 +196,7 @@ namespace ELBEREX.ContagionInterface
                     switch (dr["ELEM_NAME"].ToString())
                     {                        
                         case "09入院主要诊断":
-                            // Here tag "3" is filled only when the diagnosis still equals 诊断1, the
-                            // reverse of the other loaders.
-                            if (dr["ELEM_TEXT"].ToString() == "诊断1")
+                            if (dr["ELEM_TEXT"].ToString() != "诊断1")
                             {
                                 ContagionDal.setAllDataTable("3", Data);
                             }
