@@ -49,7 +49,6 @@ namespace ELBEREX.EMREdit
 
     public class PadCommittedEventArgs : EventArgs
     {
-        public EmrFileInfo FileInfo { get; set; }
     }
 
     /// <summary>A save hook: the host calls OnCommitting before it saves a note and OnCommitted after.</summary>

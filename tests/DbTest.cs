@@ -8,8 +8,8 @@ using Npgsql;
 namespace ELBEREX.ContagionInterface.Tests
 {
     /// <summary>
-    /// Each test starts on an emptied contagion_test database (or CONTAGION_TEST_DB) and an empty
-    /// drop folder, and puts in the rows it needs.
+    /// Each test starts on an emptied database (CONTAGION_TEST_DB, or contagion_test on the server of
+    /// CONTAGION_DB) and an empty drop folder, and puts in the rows it needs.
     /// </summary>
     public abstract class DbTest
     {
@@ -19,7 +19,7 @@ namespace ELBEREX.ContagionInterface.Tests
         protected DbTest()
         {
             Environment.SetEnvironmentVariable("CONTAGION_DB", Environment.GetEnvironmentVariable("CONTAGION_TEST_DB")
-                ?? "Host=127.0.0.1;Port=5432;Username=contagion;Password=contagion;Database=contagion_test");
+                ?? new NpgsqlConnectionStringBuilder(DALUse.ConnectionString) { Database = "contagion_test" }.ConnectionString);
             Exec("truncate " + AllTables);
             if (Directory.Exists(CopyToDal.DropFolder))
                 Directory.Delete(CopyToDal.DropFolder, true);
