@@ -86,12 +86,14 @@ namespace ELBEREX.ContagionInterface.Tests
         }
 
         [Fact]
-        public void AnAnswerWithNoCodeThrowsBackToTheCaller()
+        public void AnAnswerWithNoCodeIsSentWithoutACode()
         {
             Form("P1", 1, "报告卡", "01患者姓名", "张三", "03性别", "未说明");
 
-            Assert.Throws<NullReferenceException>(() => ContagionWSDAL.getAllData("P1", 1, "报告卡", "张三"));
-            Assert.False(Directory.Exists(CopyToDal.DropFolder));
+            XElement report = Report("P1", "张三");
+
+            Assert.Equal("张三", Field(report, "patientName"));
+            Assert.Equal("", Field(report, "sex1"));
         }
 
         [Fact]
@@ -141,6 +143,7 @@ namespace ELBEREX.ContagionInterface.Tests
             Assert.Equal("李四", Field(report, "patientName"));
             Assert.Null(Field(report, "idcardno"));
             Assert.Null(Field(report, "intouchhis"));
+            Assert.Null(Field(Report("P3", "王五"), "patientName"));
         }
     }
 }

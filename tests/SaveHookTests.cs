@@ -45,6 +45,16 @@ namespace ELBEREX.ContagionInterface.Tests
         }
 
         [Fact]
+        public void ADischargedPatientsOperationIsStoredWithoutAnAdmissionTime()
+        {
+            EmrSysPubVar.SetCurPatient("P2", 1, "1002");
+
+            Assert.True(Save(new ContagionCommit(), "C15", 11, "01手术名称", "阑尾切除术", "01手术切口", "Ⅱ"));
+
+            Assert.Equal(new object[] { 11, 1, "阑尾切除术", "Ⅱ", DBNull.Value, "1002" }, Operations()[0].ItemArray);
+        }
+
+        [Fact]
         public void SavingTheSameFileAgainUpdatesItsRow()
         {
             Assert.True(Save(new ContagionCommit(), "C15", 11, "01手术名称", "阑尾切除术", "01手术切口", "Ⅱ"));

@@ -120,10 +120,11 @@ namespace ELBEREX.ContagionInterface
                         objAdmissionDateTime=DALUse.GetSingle(strSql);
 
                     // ToDate turns the admission time text into a date expression for the SQL;
-                    // objAdmissionDateTime comes from the query just above.
+                    // objAdmissionDateTime comes from the query just above. A patient with no row
+                    // there, e.g. one already discharged, gets null.
                     strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no + 
-                        "," + DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false) +",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim().ToString()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) +",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim().ToString()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
                     if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }
                     else
@@ -135,7 +136,7 @@ namespace ELBEREX.ContagionInterface
                         objAdmissionDateTime = DALUse.GetSingle(strSql);
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                        "," + DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false) + ",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim().ToString()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim().ToString()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
 
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true; 
                     }
@@ -242,7 +243,7 @@ namespace ELBEREX.ContagionInterface
 
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                             "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                            "," + DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                            "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }
                     else
@@ -252,7 +253,7 @@ namespace ELBEREX.ContagionInterface
                         objAdmissionDateTime = DALUse.GetSingle(strSql);
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                        "," + DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
 
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }

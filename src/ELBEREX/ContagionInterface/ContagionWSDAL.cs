@@ -169,7 +169,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SEX'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pbase.sex1 = objOK.ToString().Trim();
+                            pbase.sex1 = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "04出生日期":
@@ -193,7 +193,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='WORK'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pbase.groupIdInfcard = objOK.ToString().Trim();
+                            pbase.groupIdInfcard = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "06工作单位":
@@ -213,7 +213,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_area where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='AREA'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pbase.placetype = objOK.ToString().Trim();
+                            pbase.placetype = Convert.ToString(objOK).Trim();
                         }
                         break;
                     // The "国标" element is also read by setHIVAIDSInfo, which puts it into
@@ -270,17 +270,15 @@ namespace ELBEREX.ContagionInterface
                     case "10户籍地址":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "户籍地址")
                         {
-                            // The household address goes into note1, and the remark below is put
-                            // in front of it.
-                            pdetail.note1 = dr["ELEM_TEXT"].ToString().Trim();
+                            // The household address goes into note1, after a remark already there.
+                            pdetail.note1 = string.IsNullOrEmpty(pdetail.note1) ? dr["ELEM_TEXT"].ToString().Trim() : pdetail.note1 + "," + dr["ELEM_TEXT"].ToString().Trim();
                         }
                         break;
                     case "27备注":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "备注")
                         {
                             // When note1 already holds the address, the remark is prefixed. With
-                            // remark "B" and address "A", the result is "B,A". Which text ends up
-                            // in note1 depends on the order in which the query returns the rows.
+                            // remark "B" and address "A", the result is "B,A" in either row order.
                             if (!string.IsNullOrEmpty(pdetail.note1))
                             {
                                 pdetail.note1 = dr["ELEM_TEXT"].ToString() + "," + pdetail.note1;
@@ -299,7 +297,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString()) + "'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.diseaseId1 = objOK.ToString().Trim();
+                            pdetail.diseaseId1 = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "02其它传染病":
@@ -307,7 +305,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString()) + "'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.diseaseId1 = objOK.ToString().Trim(); 
+                            pdetail.diseaseId1 = Convert.ToString(objOK).Trim(); 
                         }
                         break;
                     case "12发病日期":
@@ -328,7 +326,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='ISSYMPTOM'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.contactflag = objOK.ToString().Trim();
+                            pdetail.contactflag = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "15病历分类1":
@@ -338,7 +336,7 @@ namespace ELBEREX.ContagionInterface
                             // own dict_name, not in dict_baseinfo.
                             strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CASELOAD'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.casetype = objOK.ToString().Trim();
+                            pdetail.casetype = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "16病历分类2":
@@ -346,7 +344,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CASETYPE'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.casetype2 = objOK.ToString().Trim();
+                            pdetail.casetype2 = Convert.ToString(objOK).Trim();
                         }
                         break;
                 }
@@ -404,7 +402,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='ARMOURFLOW'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.illState = objOK.ToString();
+                            pdetail.illState = Convert.ToString(objOK);
                         }
                         break;
                     case "25是否住院":
@@ -412,7 +410,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.sfHospital = objOK.ToString();
+                            pdetail.sfHospital = Convert.ToString(objOK);
                         }
                         break;
                     case "26住院日期":
@@ -435,7 +433,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.sfCure = objOK.ToString();
+                            pdetail.sfCure = Convert.ToString(objOK);
                         }
                         break;
                     case "29治愈日期":
@@ -449,7 +447,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.enterCountry = objOK.ToString();
+                            pdetail.enterCountry = Convert.ToString(objOK);
                         }
                         break;
                 }
@@ -474,7 +472,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_szkb where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='LABRESULT'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.labResult = objOK.ToString();
+                            pdetail.labResult = Convert.ToString(objOK);
                         }
                         break;
                     case "23重病患者":
@@ -482,7 +480,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_szkb where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.inHospital = objOK.ToString();
+                            pdetail.inHospital = Convert.ToString(objOK);
                         }
                         break;
                 }
@@ -506,7 +504,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='WEDLOCK'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pbase.marriageAids = objOK.ToString().Trim();
+                            pbase.marriageAids = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "04民族":
@@ -516,7 +514,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='NATIONAL'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pbase.nationAids = objOK.ToString().Trim();
+                            pbase.nationAids = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "05文化程度":
@@ -524,7 +522,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CULTURE'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pbase.educationbackAids = objOK.ToString().Trim();
+                            pbase.educationbackAids = Convert.ToString(objOK).Trim();
                         }
                         break;
                     case "06户籍详细地址":
@@ -538,7 +536,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SZDSYYYTGR'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.sinfect = objOK.ToString();
+                            pdetail.sinfect = Convert.ToString(objOK);
                         }
                         break;
                     case "接触史":
@@ -560,7 +558,7 @@ namespace ELBEREX.ContagionInterface
                                     object objOK = DALUse.GetSingle(strSQL);
                                     // Each description is replaced in place by its code, so arrStr
                                     // holds only codes after this loop.
-                                    arrStr[i] = objOK.ToString();
+                                    arrStr[i] = Convert.ToString(objOK);
                                 }
                                 string strTemp = "";
                                 strTemp = arrStr[0].ToString();
@@ -574,7 +572,7 @@ namespace ELBEREX.ContagionInterface
                             {
                             strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(str) + "' and dict_name='TOUCH'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.intouchhis = objOK.ToString();
+                            pdetail.intouchhis = Convert.ToString(objOK);
                            }
                         }
                         break;
@@ -608,7 +606,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='STD'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.venerealhistory = objOK.ToString();
+                            pdetail.venerealhistory = Convert.ToString(objOK);
                         }
                         break;
                     case "13最有可能感染途径":
@@ -616,7 +614,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='PASS'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.infectroute = objOK.ToString();
+                            pdetail.infectroute = Convert.ToString(objOK);
                         }
                         break;
                     case "14其它感染途径":
@@ -631,7 +629,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SOURCE'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.sampleorigin = objOK.ToString();
+                            pdetail.sampleorigin = Convert.ToString(objOK);
                         }
                         break;
                     case "16其它样本来源":
@@ -645,7 +643,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='JCRESULT'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pdetail.labconclusion = objOK.ToString();
+                            pdetail.labconclusion = Convert.ToString(objOK);
                         }
                         break;
                     case "19检测阳性日期":
@@ -681,7 +679,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             strSQL = "select dict_code from dict_area where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='AREA'";
                             object objOK = DALUse.GetSingle(strSQL);
-                            pbase.areatype = objOK.ToString().Trim();
+                            pbase.areatype = Convert.ToString(objOK).Trim();
                         }
                         break;
 
