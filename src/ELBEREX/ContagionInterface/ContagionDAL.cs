@@ -345,16 +345,6 @@ namespace ELBEREX.ContagionInterface
         #region Set--------------------------------------------------------------------------
 
         /// <summary>
-        /// Doubles single quotes so the value can sit inside a quoted SQL literal. For example,
-        /// O'Brien becomes O''Brien. Null passes through as null, so the query then holds nothing
-        /// between the quotes.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Routes one form section to the method that fills its table. The key is a section code
         /// from the caller. A null, empty or unknown key is ignored without error.
         /// </summary>
@@ -688,7 +678,7 @@ namespace ELBEREX.ContagionInterface
                 // or at 23:59:59 on the last day, is not counted. dateEnd.ToShortDateString()
                 // follows the current culture and has to match the 'YYYY-MM-DD' mask. The visit
                 // IDs are grouped, so each visit appears once.
-                string strSql = "select visit_id from mr_file_index where patient_id = '" + EscapeSql(strPatientID) + "' and create_date_time > to_date('" + strYear + "-" + strDate + "-1 00:00:00','YYYY-MM-DD HH24:MI:SS') and create_date_time < to_date('" + dateEnd.ToShortDateString() + " 23:59:59','YYYY-MM-DD HH24:MI:SS') group by visit_id";
+                string strSql = "select visit_id from mr_file_index where patient_id = '" + SqlValue.Quote(strPatientID) + "' and create_date_time > to_date('" + strYear + "-" + strDate + "-1 00:00:00','YYYY-MM-DD HH24:MI:SS') and create_date_time < to_date('" + dateEnd.ToShortDateString() + " 23:59:59','YYYY-MM-DD HH24:MI:SS') group by visit_id";
                 DataTable dtIndex = DALUse.Query(strSql).Tables[0];
                 int intNum = dtIndex.Rows.Count;
                 int[] intList = new int[intNum];
@@ -751,7 +741,7 @@ namespace ELBEREX.ContagionInterface
                                 // Looks up the mapped department name by the report department.
                                 // Rows[0] requires at least one matching DEPT_DICT row, or it
                                 // throws.
-                                strSql1 = "select DEPT_NAME_MINKE FROM DEPT_DICT WHERE DEPT_NAME ='" + EscapeSql(itemRow["ELEM_TEXT"].ToString()) + "'";
+                                strSql1 = "select DEPT_NAME_MINKE FROM DEPT_DICT WHERE DEPT_NAME ='" + SqlValue.Quote(itemRow["ELEM_TEXT"].ToString()) + "'";
                                 DataTable dt = new DataTable();
                                 dt = DALUse.Query(strSql1).Tables[0];
                                 row["院内科别"] = dt.Rows[0][0].ToString();
@@ -796,7 +786,7 @@ namespace ELBEREX.ContagionInterface
                                     // date of birth against the server clock. If no birth record
                                     // is found, the column stays empty.
                                     string strSql2 = "";
-                                    strSql2 = "select a.DATE_OF_BIRTH FROM pat_master_index a,PAT_VISIT b WHERE a.PATIENT_ID=b.PATIENT_ID AND b.PATIENT_ID='" + EscapeSql(strPatientID) + "' AND b.VISIT_ID=" + intVisitID;
+                                    strSql2 = "select a.DATE_OF_BIRTH FROM pat_master_index a,PAT_VISIT b WHERE a.PATIENT_ID=b.PATIENT_ID AND b.PATIENT_ID='" + SqlValue.Quote(strPatientID) + "' AND b.VISIT_ID=" + intVisitID;
                                     DataTable dtAge = DALUse.Query(strSql2).Tables[0];
                                     if (dtAge.Rows.Count > 0)
                                     {
@@ -825,7 +815,7 @@ namespace ELBEREX.ContagionInterface
                                 else
                                 {
                                     string strSql3 = "";
-                                    strSql3 = "select DISCHARGE_DATE_TIME from pat_visit where patient_id='" + EscapeSql(strPatientID) + "' and visit_id=" + intVisitID;
+                                    strSql3 = "select DISCHARGE_DATE_TIME from pat_visit where patient_id='" + SqlValue.Quote(strPatientID) + "' and visit_id=" + intVisitID;
                                     DataTable dtD = new DataTable();
                                     dtD = DALUse.Query(strSql3).Tables[0];
                                     if (dtD.Rows.Count > 0)
@@ -3444,7 +3434,7 @@ namespace ELBEREX.ContagionInterface
                                 else
                                 {
                                     strSql3 = "";
-                                    strSql3 = "select a.DATE_OF_BIRTH FROM pat_master_index a,PAT_VISIT b WHERE a.PATIENT_ID=b.PATIENT_ID AND b.PATIENT_ID='" + EscapeSql(strPatientID) + "' AND b.VISIT_ID=" + intVisitID;
+                                    strSql3 = "select a.DATE_OF_BIRTH FROM pat_master_index a,PAT_VISIT b WHERE a.PATIENT_ID=b.PATIENT_ID AND b.PATIENT_ID='" + SqlValue.Quote(strPatientID) + "' AND b.VISIT_ID=" + intVisitID;
                                     dtAge = DALUse.Query(strSql3).Tables[0];
                                     if (dtAge.Rows.Count > 0)
                                     {
@@ -3998,7 +3988,7 @@ namespace ELBEREX.ContagionInterface
             string filename = fileName;
             string strSql = "";
             DataTable dtFile =new DataTable();
-            strSql = "SELECT TOPIC FROM MR_FILE_INDEX WHERE PATIENT_ID='" + EscapeSql(patientID) + "' AND VISIT_ID=" + visitID + " AND FILE_NAME='" + EscapeSql(filename) + "'";
+            strSql = "SELECT TOPIC FROM MR_FILE_INDEX WHERE PATIENT_ID='" + SqlValue.Quote(patientID) + "' AND VISIT_ID=" + visitID + " AND FILE_NAME='" + SqlValue.Quote(filename) + "'";
             dtFile = DALUse.Query(strSql).Tables[0];
             if (dtFile.Rows[0]["TOPIC"].ToString() == "医院感染横断面调查个案登记表")
             {
@@ -4035,7 +4025,7 @@ namespace ELBEREX.ContagionInterface
 
                 // Only signed forms of class ZA for this visit within the month are selected
                 // (mr_class = 'ZA', file_flag = '2').
-                string strSql1 = "select FILE_NAME,MR_CODE,TOPIC from MR_FILE_INDEX where patient_id = '" + EscapeSql(patientID) + "' and create_date_time > to_date('" + strYear + "-" + strDate + "-1 00:00:00','YYYY-MM-DD HH24:MI:SS') and create_date_time < to_date('" + dateEnd.ToShortDateString() + " 23:59:59','YYYY-MM-DD HH24:MI:SS') and visit_id=" + visitID + " and mr_class = 'ZA' and file_flag = '2'";
+                string strSql1 = "select FILE_NAME,MR_CODE,TOPIC from MR_FILE_INDEX where patient_id = '" + SqlValue.Quote(patientID) + "' and create_date_time > to_date('" + strYear + "-" + strDate + "-1 00:00:00','YYYY-MM-DD HH24:MI:SS') and create_date_time < to_date('" + dateEnd.ToShortDateString() + " 23:59:59','YYYY-MM-DD HH24:MI:SS') and visit_id=" + visitID + " and mr_class = 'ZA' and file_flag = '2'";
 
                 strPath = System.Windows.Forms.Application.StartupPath + "\\" + strInpNo + strPatientName + visitID.ToString();
                 strPatPath = strInpNo + strPatientName + visitID.ToString();

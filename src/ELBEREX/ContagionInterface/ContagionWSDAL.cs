@@ -30,15 +30,6 @@ namespace ELBEREX.ContagionInterface
         public static eventBodyType eventBody = new eventBodyType();
 
         /// <summary>
-        /// This escapes text for the SQL literals by doubling each single quote, so O'Brien becomes
-        /// O''Brien. A null value becomes an empty literal.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// This builds the report from the record elements of one file, adds any supplementary
         /// card, writes it as XML, hands it on, and returns what CopyToDal.getFile reports. A
         /// failure while the record is being read and coded happens outside the try block, so it
@@ -53,9 +44,9 @@ namespace ELBEREX.ContagionInterface
             string strSQL = "";
             DataTable dtFH;
             // visitID is an int and goes straight into the query. Only the two string values pass
-            // through SqlText.
-            strSQL = "select ELEM_NAME,ELEM_TEXT,ELEM_NO from EMR_MED_REP_FILE_ELEM where PATIENT_ID='" + SqlText(patientID) + "' and VISIT_ID='"
-                + visitID + "' and FILE_NAME='" + SqlText(fileName) + "'";
+            // through SqlValue.Quote.
+            strSQL = "select ELEM_NAME,ELEM_TEXT,ELEM_NO from EMR_MED_REP_FILE_ELEM where PATIENT_ID='" + SqlValue.Quote(patientID) + "' and VISIT_ID='"
+                + visitID + "' and FILE_NAME='" + SqlValue.Quote(fileName) + "'";
             m_AllData = DALUse.Query(strSQL).Tables[0];
             // When the file has no elements, nothing is read or coded. The XML is still written
             // and sent, with empty detail and base objects.
@@ -67,15 +58,15 @@ namespace ELBEREX.ContagionInterface
                 setPublicInfo(m_AllData);
 
                 //查附卡
-                strSQL = "select FILE_NAME from mr_file_index where PATIENT_ID='" + SqlText(patientID) + "' and VISIT_ID='"
+                strSQL = "select FILE_NAME from mr_file_index where PATIENT_ID='" + SqlValue.Quote(patientID) + "' and VISIT_ID='"
                 + visitID + "' and TOPIC='传染病附卡'";
                 // The supplementary card is found by its topic under the same patient and visit.
                 // Only the first file name returned is used, even if several cards exist.
                 dtFH = DALUse.Query(strSQL).Tables[0];
                 if (dtFH.Rows.Count > 0)
                 {
-                    strSQL = "select ELEM_NAME,ELEM_TEXT,ELEM_NO from EMR_MED_REP_FILE_ELEM where PATIENT_ID='" + SqlText(patientID) + "' and VISIT_ID='"
-                    + visitID + "' and FILE_NAME='" + SqlText(dtFH.Rows[0][0].ToString().Trim()) + "'";
+                    strSQL = "select ELEM_NAME,ELEM_TEXT,ELEM_NO from EMR_MED_REP_FILE_ELEM where PATIENT_ID='" + SqlValue.Quote(patientID) + "' and VISIT_ID='"
+                    + visitID + "' and FILE_NAME='" + SqlValue.Quote(dtFH.Rows[0][0].ToString().Trim()) + "'";
                     m_OtherData = DALUse.Query(strSQL).Tables[0];
                     if (m_OtherData.Rows.Count > 0)
                     {
@@ -167,7 +158,7 @@ namespace ELBEREX.ContagionInterface
                     case "03性别":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "性别")
                         {
-                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SEX'";
+                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SEX'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pbase.sex1 = Convert.ToString(objOK).Trim();
                         }
@@ -191,7 +182,7 @@ namespace ELBEREX.ContagionInterface
                         // than a label placeholder.
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='WORK'";
+                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='WORK'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pbase.groupIdInfcard = Convert.ToString(objOK).Trim();
                         }
@@ -211,7 +202,7 @@ namespace ELBEREX.ContagionInterface
                     case "08户口属于":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_area where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='AREA'";
+                            strSQL = "select dict_code from dict_area where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='AREA'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pbase.placetype = Convert.ToString(objOK).Trim();
                         }
@@ -295,7 +286,7 @@ namespace ELBEREX.ContagionInterface
                     case "01法定传染病":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString()) + "'";
+                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString()) + "'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.diseaseId1 = Convert.ToString(objOK).Trim();
                         }
@@ -303,7 +294,7 @@ namespace ELBEREX.ContagionInterface
                     case "02其它传染病":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString()) + "'";
+                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString()) + "'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.diseaseId1 = Convert.ToString(objOK).Trim(); 
                         }
@@ -324,7 +315,7 @@ namespace ELBEREX.ContagionInterface
                     case "01密切接触者有无相同症状":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='ISSYMPTOM'";
+                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='ISSYMPTOM'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.contactflag = Convert.ToString(objOK).Trim();
                         }
@@ -334,7 +325,7 @@ namespace ELBEREX.ContagionInterface
                         {
                             // Both case classifications look them up in dict_disease under their
                             // own dict_name, not in dict_baseinfo.
-                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CASELOAD'";
+                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CASELOAD'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.casetype = Convert.ToString(objOK).Trim();
                         }
@@ -342,7 +333,7 @@ namespace ELBEREX.ContagionInterface
                     case "16病历分类2":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CASETYPE'";
+                            strSQL = "select dict_code from dict_disease where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CASETYPE'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.casetype2 = Convert.ToString(objOK).Trim();
                         }
@@ -400,7 +391,7 @@ namespace ELBEREX.ContagionInterface
                     case "24病例分类":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='ARMOURFLOW'";
+                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='ARMOURFLOW'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.illState = Convert.ToString(objOK);
                         }
@@ -408,7 +399,7 @@ namespace ELBEREX.ContagionInterface
                     case "25是否住院":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
+                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.sfHospital = Convert.ToString(objOK);
                         }
@@ -431,7 +422,7 @@ namespace ELBEREX.ContagionInterface
                     case "28是否治愈":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
+                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.sfCure = Convert.ToString(objOK);
                         }
@@ -445,7 +436,7 @@ namespace ELBEREX.ContagionInterface
                     case "30是否境外输入":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
+                            strSQL = "select dict_code from dict_h1n1info where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.enterCountry = Convert.ToString(objOK);
                         }
@@ -470,7 +461,7 @@ namespace ELBEREX.ContagionInterface
                     case "22实验室结果":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_szkb where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='LABRESULT'";
+                            strSQL = "select dict_code from dict_szkb where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='LABRESULT'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.labResult = Convert.ToString(objOK);
                         }
@@ -478,7 +469,7 @@ namespace ELBEREX.ContagionInterface
                     case "23重病患者":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_szkb where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
+                            strSQL = "select dict_code from dict_szkb where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='YESNO'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.inHospital = Convert.ToString(objOK);
                         }
@@ -502,7 +493,7 @@ namespace ELBEREX.ContagionInterface
                     case "03婚姻状况":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='WEDLOCK'";
+                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='WEDLOCK'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pbase.marriageAids = Convert.ToString(objOK).Trim();
                         }
@@ -512,7 +503,7 @@ namespace ELBEREX.ContagionInterface
                         // are skipped on an empty string.
                         if (dr["ELEM_TEXT"].ToString().Trim() != "民族")
                         {
-                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='NATIONAL'";
+                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='NATIONAL'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pbase.nationAids = Convert.ToString(objOK).Trim();
                         }
@@ -520,7 +511,7 @@ namespace ELBEREX.ContagionInterface
                     case "05文化程度":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CULTURE'";
+                            strSQL = "select dict_code from dict_baseinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='CULTURE'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pbase.educationbackAids = Convert.ToString(objOK).Trim();
                         }
@@ -534,7 +525,7 @@ namespace ELBEREX.ContagionInterface
                     case "07沙眼衣原体感染":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SZDSYYYTGR'";
+                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SZDSYYYTGR'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.sinfect = Convert.ToString(objOK);
                         }
@@ -554,7 +545,7 @@ namespace ELBEREX.ContagionInterface
                                 for (int i = 0; i < arrStr.Length; ++i)
                                 {
                                     string strs=arrStr[i].ToString();
-                                    strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(strs) + "' and dict_name='TOUCH'";
+                                    strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(strs) + "' and dict_name='TOUCH'";
                                     object objOK = DALUse.GetSingle(strSQL);
                                     // Each description is replaced in place by its code, so arrStr
                                     // holds only codes after this loop.
@@ -570,7 +561,7 @@ namespace ELBEREX.ContagionInterface
                             }
                             else
                             {
-                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(str) + "' and dict_name='TOUCH'";
+                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(str) + "' and dict_name='TOUCH'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.intouchhis = Convert.ToString(objOK);
                            }
@@ -604,7 +595,7 @@ namespace ELBEREX.ContagionInterface
                     case "12性病":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='STD'";
+                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='STD'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.venerealhistory = Convert.ToString(objOK);
                         }
@@ -612,7 +603,7 @@ namespace ELBEREX.ContagionInterface
                     case "13最有可能感染途径":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='PASS'";
+                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='PASS'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.infectroute = Convert.ToString(objOK);
                         }
@@ -627,7 +618,7 @@ namespace ELBEREX.ContagionInterface
                     case "15样本来源":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SOURCE'";
+                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='SOURCE'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.sampleorigin = Convert.ToString(objOK);
                         }
@@ -641,7 +632,7 @@ namespace ELBEREX.ContagionInterface
                     case "17实验室检测结论":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='JCRESULT'";
+                            strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='JCRESULT'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pdetail.labconclusion = Convert.ToString(objOK);
                         }
@@ -677,7 +668,7 @@ namespace ELBEREX.ContagionInterface
                     case "户籍所在地01":
                         if (dr["ELEM_TEXT"].ToString().Trim() != "")
                         {
-                            strSQL = "select dict_code from dict_area where dict_desc='" + SqlText(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='AREA'";
+                            strSQL = "select dict_code from dict_area where dict_desc='" + SqlValue.Quote(dr["ELEM_TEXT"].ToString().Trim()) + "' and dict_name='AREA'";
                             object objOK = DALUse.GetSingle(strSQL);
                             pbase.areatype = Convert.ToString(objOK).Trim();
                         }
