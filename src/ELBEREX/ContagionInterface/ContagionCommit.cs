@@ -50,7 +50,7 @@ namespace ELBEREX.ContagionInterface
                             
             // An operation name that is empty or whitespace aborts the save before any database
             // access.
-            if (strOpName.Trim().ToString() == "")
+            if (strOpName.Trim() == "")
             {
                 return false;
             }
@@ -63,7 +63,7 @@ namespace ELBEREX.ContagionInterface
 
             // The incision class is required as well; both fields must be present before a row is
             // written.
-            if (strCutType.Trim().ToString() == "")
+            if (strCutType.Trim() == "")
             {
 
                 return false;
@@ -73,7 +73,7 @@ namespace ELBEREX.ContagionInterface
             bool bSave = false;
             // strOpCode stays empty here, so OPERATION_CODE is always written as an empty string
             // by this method.
-            string strOpCode = string.Empty; ;
+            string strOpCode = string.Empty;
             string strSql = "";
             string curPatientID = EmrSysPubVar.getCurPatientID();
             int curVisitID = EmrSysPubVar.getCurPatientVisitID();
@@ -87,9 +87,9 @@ namespace ELBEREX.ContagionInterface
                 if (DALUse.GetCount(strSql) > 0)
                 {
                     // Both stored values are trimmed, matching the trimmed checks made above.
-                    strSql = "update OPERATION_RECORD set OPERATION_NAME='" + SqlValue.Quote(strOpName.ToString().Trim()) + "'," +
+                    strSql = "update OPERATION_RECORD set OPERATION_NAME='" + SqlValue.Quote(strOpName.Trim()) + "'," +
                              "OPERATION_CODE='" + SqlValue.Quote(strOpCode) + "'," +
-                             "OPERATION_CUT='" + SqlValue.Quote(strCutType.Trim().ToString()) + "' " +
+                             "OPERATION_CUT='" + SqlValue.Quote(strCutType.Trim()) + "' " +
                               "WHERE PATIENT_ID='" + SqlValue.Quote(curPatientID) + "' and VISIT_ID='" + curVisitID + "' " +
                               "and FILE_NO =" + args.FileInfo.file_no + "";
 
@@ -124,7 +124,7 @@ namespace ELBEREX.ContagionInterface
                     // there, e.g. one already discharged, gets null.
                     strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no + 
-                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) +",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim().ToString()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) +",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
                     if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }
                     else
@@ -136,7 +136,7 @@ namespace ELBEREX.ContagionInterface
                         objAdmissionDateTime = DALUse.GetSingle(strSql);
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim().ToString()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
 
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true; 
                     }
@@ -192,7 +192,7 @@ namespace ELBEREX.ContagionInterface
             }
             // An empty class after stripping, including a bare two-character value, stops the
             // save.
-            if (strCutType.Trim().ToString() == "")
+            if (strCutType.Trim() == "")
             {
 
                 return false;
@@ -215,7 +215,7 @@ namespace ELBEREX.ContagionInterface
                 {
                     strSql = "update OPERATION_RECORD set OPERATION_NAME='" + SqlValue.Quote(strOpName) + "'," +
                              "OPERATION_CODE='" + SqlValue.Quote(strOpName) + "'," +
-                             "OPERATION_CUT='" + SqlValue.Quote(strCutType.Trim().ToString()) + "' " +
+                             "OPERATION_CUT='" + SqlValue.Quote(strCutType.Trim()) + "' " +
                               "WHERE PATIENT_ID='" + SqlValue.Quote(curPatientID) + "' and VISIT_ID='" + curVisitID + "' " +
                               "and FILE_NO =" + args.FileInfo.file_no + "";
 
@@ -243,7 +243,7 @@ namespace ELBEREX.ContagionInterface
 
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                             "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                            "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                            "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }
                     else
@@ -253,7 +253,7 @@ namespace ELBEREX.ContagionInterface
                         objAdmissionDateTime = DALUse.GetSingle(strSql);
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.ToString().Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
 
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }

@@ -662,7 +662,7 @@ namespace ELBEREX.ContagionInterface
                 DataRow row = m_BaseInfo.NewRow();
                 // The month window comes from dateStar, which get_Mr_File_Index sets. The window
                 // runs from the 1st at 00:00:00 to the last day at 23:59:59.
-                DateTime dateNext = Convert.ToDateTime(dateStar);
+                DateTime dateNext = dateStar;
                 string strYear = "", strDate = "";
                 strYear = dateNext.Year.ToString();
                 strDate = dateNext.Month.ToString();
@@ -705,7 +705,7 @@ namespace ELBEREX.ContagionInterface
                 {
                     for (int k = 0; k < intList.Length; k++)
                     {
-                        if (intVisitID == Convert.ToInt32(intList[k]))
+                        if (intVisitID == intList[k])
                         {
                             row["本月住院次数"] = (k + 1).ToString();
                         }
@@ -1565,7 +1565,7 @@ namespace ELBEREX.ContagionInterface
                                         for (int j = 0; j < str.Length; j++)
                                         {
                                             row = m_RiskFactor.NewRow();
-                                            row["易感因素"] = str[j].ToString();
+                                            row["易感因素"] = str[j];
                                             m_RiskFactor.Rows.Add(row);
                                         }
                                     }
@@ -1597,7 +1597,7 @@ namespace ELBEREX.ContagionInterface
                                     for (int j = 0; j < str.Length; j++)
                                     {
                                         row = m_QinHaiXingCaoZuo.NewRow();
-                                        row["侵害性操作"] = str[j].ToString();
+                                        row["侵害性操作"] = str[j];
                                         m_QinHaiXingCaoZuo.Rows.Add(row);
                                     }
                                 }

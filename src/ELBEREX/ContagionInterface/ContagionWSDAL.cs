@@ -544,7 +544,7 @@ namespace ELBEREX.ContagionInterface
                             {
                                 for (int i = 0; i < arrStr.Length; ++i)
                                 {
-                                    string strs=arrStr[i].ToString();
+                                    string strs=arrStr[i];
                                     strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(strs) + "' and dict_name='TOUCH'";
                                     object objOK = DALUse.GetSingle(strSQL);
                                     // Each description is replaced in place by its code, so arrStr
@@ -552,10 +552,10 @@ namespace ELBEREX.ContagionInterface
                                     arrStr[i] = Convert.ToString(objOK);
                                 }
                                 string strTemp = "";
-                                strTemp = arrStr[0].ToString();
+                                strTemp = arrStr[0];
                                 for (int i = 1; i < arrStr.Length; ++i)
                                 {
-                                    strTemp = strTemp + "||" + arrStr[i].ToString();
+                                    strTemp = strTemp + "||" + arrStr[i];
                                 }
                                 pdetail.intouchhis = strTemp;
                             }
