@@ -499,10 +499,8 @@ namespace ELBEREX.ContagionInterface
         {
             
             string txtAllcontent = "";
-            string TxtName = "";
             if (dtList.Rows.Count > 0)
             {
-                TxtName = dtList.TableName;
                 for (int i = 0; i < dtList.Rows.Count; i++)
                 {
                     for (int j = 0; j < dtList.Columns.Count; j++)
@@ -600,22 +598,19 @@ namespace ELBEREX.ContagionInterface
         /// </summary>
         public static void setExportTxt(string strPathName, string strTxtName, string strTxtContent)
         {
-            string FilePath = strPathName;
-            string TxtName = strTxtName;
-            string TxtContent = strTxtContent;
 
 
             //程序运行时，就在指定路径下指定文件下创建一个文本文件   
 
 
-            if (!System.IO.Directory.Exists(FilePath))
+            if (!System.IO.Directory.Exists(strPathName))
             {
-                System.IO.Directory.CreateDirectory(FilePath);
+                System.IO.Directory.CreateDirectory(strPathName);
             }
-            System.IO.File.WriteAllText(FilePath + "\\" + TxtName + ".txt", TxtContent, System.Text.Encoding.Default);
+            System.IO.File.WriteAllText(strPathName + "\\" + strTxtName + ".txt", strTxtContent, System.Text.Encoding.Default);
             // Each file is copied on as soon as it is written. createAllDataSet later deletes the
             // whole folder, so the copy must happen here, before that delete.
-            fileCopyToAs(FilePath + "\\" + TxtName + ".txt");
+            fileCopyToAs(strPathName + "\\" + strTxtName + ".txt");
         }
 
         /// <summary>
@@ -630,8 +625,6 @@ namespace ELBEREX.ContagionInterface
             {
                 //获取要操作的文件            
                 System.IO.FileInfo Copyfilename = new System.IO.FileInfo(sPath);
-                //设定目标路径            
-                string targetfileName = strSelectPath + @"\" + strPatPath + @"\" + Copyfilename.Name;
                 //开始复制
                 CopyToDal.FileCopy(strSelectPath, strPatPath, Copyfilename.Name);
             }
@@ -742,8 +735,7 @@ namespace ELBEREX.ContagionInterface
                                 // Rows[0] requires at least one matching DEPT_DICT row, or it
                                 // throws.
                                 strSql1 = "select DEPT_NAME_MINKE FROM DEPT_DICT WHERE DEPT_NAME ='" + SqlValue.Quote(itemRow["ELEM_TEXT"].ToString()) + "'";
-                                DataTable dt = new DataTable();
-                                dt = DALUse.Query(strSql1).Tables[0];
+                                DataTable dt = DALUse.Query(strSql1).Tables[0];
                                 row["院内科别"] = dt.Rows[0][0].ToString();
                                 break;
                             }
@@ -816,8 +808,7 @@ namespace ELBEREX.ContagionInterface
                                 {
                                     string strSql3 = "";
                                     strSql3 = "select DISCHARGE_DATE_TIME from pat_visit where patient_id='" + SqlValue.Quote(strPatientID) + "' and visit_id=" + intVisitID;
-                                    DataTable dtD = new DataTable();
-                                    dtD = DALUse.Query(strSql3).Tables[0];
+                                    DataTable dtD = DALUse.Query(strSql3).Tables[0];
                                     if (dtD.Rows.Count > 0)
                                     {
                                         DataRow rowD = dtD.Rows[0];
@@ -3985,11 +3976,9 @@ namespace ELBEREX.ContagionInterface
         public static bool get_Mr_File_Index(string patientID, int visitID, string strInpNo, string strPatientName, string strCreateDate, string fileName)
         {
             bool boolMrs = false;
-            string filename = fileName;
             string strSql = "";
-            DataTable dtFile =new DataTable();
-            strSql = "SELECT TOPIC FROM MR_FILE_INDEX WHERE PATIENT_ID='" + SqlValue.Quote(patientID) + "' AND VISIT_ID=" + visitID + " AND FILE_NAME='" + SqlValue.Quote(filename) + "'";
-            dtFile = DALUse.Query(strSql).Tables[0];
+            strSql = "SELECT TOPIC FROM MR_FILE_INDEX WHERE PATIENT_ID='" + SqlValue.Quote(patientID) + "' AND VISIT_ID=" + visitID + " AND FILE_NAME='" + SqlValue.Quote(fileName) + "'";
+            DataTable dtFile = DALUse.Query(strSql).Tables[0];
             if (dtFile.Rows[0]["TOPIC"].ToString() == "医院感染横断面调查个案登记表")
             {
                 // The folder name combines the inpatient number, patient name and visit, so
@@ -4004,7 +3993,7 @@ namespace ELBEREX.ContagionInterface
                 // The tables must exist before getDsXHLInfo, which is expected to feed
                 // setAllDataTable.
                 createXHAllDateTable();
-                ExportContagion.getDsXHLInfo(patientID, visitID, filename);
+                ExportContagion.getDsXHLInfo(patientID, visitID, fileName);
                 boolMrs = createXHAllDataSet();
             }
             else

@@ -40,7 +40,6 @@ namespace ELBEREX.ContagionInterface
             bool blnIsOk = false;
             pbase = new PbaseinfoType();
             pdetail = new PdetailinfoType();
-            string outFile = patientName;
             string strSQL = "";
             DataTable dtFH;
             // visitID is an int and goes straight into the query. Only the two string values pass
@@ -87,7 +86,7 @@ namespace ELBEREX.ContagionInterface
                 // The file name is the patient name followed by a GUID, for example a name plus
                 // "3f2a...e1.xml". This keeps repeated reports for the same patient from
                 // colliding. The name itself is used unescaped in the path.
-                fileName1 = outFile + System.Guid.NewGuid().ToString() + ".xml";
+                fileName1 = patientName + System.Guid.NewGuid().ToString() + ".xml";
                 //文件路径加文件名
                 path = path + "\\" + fileName1;
                 // The tree is linked here, just before serializing, so the fields set above are
@@ -544,8 +543,7 @@ namespace ELBEREX.ContagionInterface
                             {
                                 for (int i = 0; i < arrStr.Length; ++i)
                                 {
-                                    string strs=arrStr[i];
-                                    strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(strs) + "' and dict_name='TOUCH'";
+                                    strSQL = "select dict_code from dict_hasinfo where dict_desc='" + SqlValue.Quote(arrStr[i]) + "' and dict_name='TOUCH'";
                                     object objOK = DALUse.GetSingle(strSQL);
                                     // Each description is replaced in place by its code, so arrStr
                                     // holds only codes after this loop.
