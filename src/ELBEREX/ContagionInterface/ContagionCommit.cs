@@ -102,18 +102,18 @@ namespace ELBEREX.ContagionInterface
                 {
                     // Insert path: OPERATION_NO numbers the operations within a visit, starting at
                     // 1.
-                    int InterID;
+                    int intOperationNo;
                     object objAdmissionDateTime;
 
                     strSql = "select COUNT(*) from OPERATION_RECORD where PATIENT_ID='" + SqlValue.Quote(curPatientID) + "' and VISIT_ID=" + curVisitID + "";
-                    InterID = 1;
+                    intOperationNo = 1;
                     // When the visit already has operations, the next number is max plus one, e.g.
                     // existing numbers 1 and 2 give 3. Two saves running at once could read the
                     // same max.
                     if (DALUse.GetCount(strSql) > 0)
                     {
                         strSql = "select max(OPERATION_NO)+1 from OPERATION_RECORD where PATIENT_ID='" + SqlValue.Quote(curPatientID) + "' and VISIT_ID=" + curVisitID + "";
-                        InterID = Convert.ToInt32(DALUse.GetSingle(strSql));
+                        intOperationNo = Convert.ToInt32(DALUse.GetSingle(strSql));
                         // The admission time is copied from PATS_IN_HOSPITAL into the new row.
                         strSql = "select ADMISSION_DATE_TIME FROM PATS_IN_HOSPITAL WHERE PATIENT_ID='"
                                    + SqlValue.Quote(EmrSysPubVar.getCurPatientID()) + "' AND VISIT_ID=" + EmrSysPubVar.getCurPatientVisitID() + "";
@@ -124,19 +124,19 @@ namespace ELBEREX.ContagionInterface
                     // there, e.g. one already discharged, gets null.
                     strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no + 
-                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) +",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) +",'" + intOperationNo + "','" + SqlValue.Quote(strOpName.Trim()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
                     if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }
                     else
                     {
-                        // First operation of the visit: InterID stays 1, and the same admission
-                        // lookup and insert run.
+                        // First operation of the visit: intOperationNo stays 1, and the same
+                        // admission lookup and insert run.
                         strSql = "select ADMISSION_DATE_TIME FROM PATS_IN_HOSPITAL WHERE PATIENT_ID='"
                                      + SqlValue.Quote(EmrSysPubVar.getCurPatientID()) + "' AND VISIT_ID=" + EmrSysPubVar.getCurPatientVisitID() + "";
                         objAdmissionDateTime = DALUse.GetSingle(strSql);
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName.Trim()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + intOperationNo + "','" + SqlValue.Quote(strOpName.Trim()) + "','" + SqlValue.Quote(strOpCode) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
 
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true; 
                     }
@@ -226,24 +226,24 @@ namespace ELBEREX.ContagionInterface
                 }
                 else
                 {
-                    int InterID;
+                    int intOperationNo;
                     object objAdmissionDateTime;
 
                     strSql = "select COUNT(*) from OPERATION_RECORD where PATIENT_ID='" + SqlValue.Quote(curPatientID) + "' and VISIT_ID=" + curVisitID + "";
-                    InterID = 1;
+                    intOperationNo = 1;
                     // Numbering follows the same rule as ContagionCommit: max OPERATION_NO plus
                     // one, or 1 for the visit's first operation.
                     if (DALUse.GetCount(strSql) > 0)
                     {
                         strSql = "select max(OPERATION_NO)+1 from OPERATION_RECORD where PATIENT_ID='" + SqlValue.Quote(curPatientID) + "' and VISIT_ID=" + curVisitID + "";
-                        InterID = Convert.ToInt32(DALUse.GetSingle(strSql));
+                        intOperationNo = Convert.ToInt32(DALUse.GetSingle(strSql));
                         strSql = "select ADMISSION_DATE_TIME FROM PATS_IN_HOSPITAL WHERE PATIENT_ID='"
                                    + SqlValue.Quote(EmrSysPubVar.getCurPatientID()) + "' AND VISIT_ID=" + EmrSysPubVar.getCurPatientVisitID() + "";
                         objAdmissionDateTime = DALUse.GetSingle(strSql);
 
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                             "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                            "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
+                            "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + intOperationNo + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }
                     else
@@ -253,7 +253,7 @@ namespace ELBEREX.ContagionInterface
                         objAdmissionDateTime = DALUse.GetSingle(strSql);
                         strSql = "insert into OPERATION_RECORD(PATIENT_ID,VISIT_ID,INP_NO,FILE_NO,ADMISSION_DATE_TIME,OPERATION_NO,OPERATION_NAME,OPERATION_CODE,OPERATION_CUT) " +
                         "values('" + SqlValue.Quote(curPatientID) + "'," + curVisitID + ",'" + SqlValue.Quote(EmrSysPubVar.getCurPatientInpNo()) + "'," + args.FileInfo.file_no +
-                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + InterID + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
+                        "," + (objAdmissionDateTime == null ? "null" : DBCustomFunctionUse.ToDate(objAdmissionDateTime.ToString(),false,false)) + ",'" + intOperationNo + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strOpName) + "','" + SqlValue.Quote(strCutType.Trim()) + "')";
 
                         if (DALUse.ExecuteSql(strSql) > 0) bSave = true;
                     }
